@@ -89,6 +89,7 @@ namespace weldelin.Web.Controls
             // image and write Title as plain link text.
             switch (this._mode)
             {
+                default:
                 case PopupImageMode.ImageToImage:
                     i.RenderControl(writer);
                     break;

@@ -31,6 +31,7 @@ namespace weldelin.Web.Controls.Tests
         [InlineData(PopupImageMode.ImageToPage, "page.aspx")]
         [InlineData(PopupImageMode.TitleToImage, "big.jpg")]
         [InlineData(PopupImageMode.TitleToPage, "page.aspx")]
+        [InlineData((PopupImageMode)7, "big.jpg")]
         public void Mode_picks_the_link_target_and_its_content(PopupImageMode mode, string href)
         {
             string html = Render(Make(mode));
