@@ -97,10 +97,9 @@ namespace weldelin.Web.Controls
 
             sb.Append("</script>");
 
-            Type csType = typeof(Page);
             // The key is fixed on typeof(Page), so only the first manager's settings are emitted
             // when a page has several.
-            Page.ClientScript.RegisterClientScriptBlock(csType, "ModalImagePopupInitiated", sb.ToString());
+            Page.ClientScript.RegisterClientScriptBlock(typeof(Page), "ModalImagePopupInitiated", sb.ToString());
             base.OnPreRender(e);
         }
     }
