@@ -69,21 +69,21 @@ namespace weldelin.Web.Controls
         
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            System.Web.UI.WebControls.Image i = new System.Web.UI.WebControls.Image();
+            System.Web.UI.WebControls.Image image = new System.Web.UI.WebControls.Image();
 
             // The image takes the control's Width and Height, so the thumbnail size is set on
             // PopupImage itself.
-            i.Width = base.Width;
-            i.Height = this.Height;
+            image.Width = base.Width;
+            image.Height = this.Height;
             
             // An empty Alternate still writes alt="" through GenerateEmptyAlternateText, because
             // XHTML needs the attribute.
             if ((this.Alternate == null) || (this.Alternate == ""))
-                i.GenerateEmptyAlternateText = true;
+                image.GenerateEmptyAlternateText = true;
             else
-                i.AlternateText = Alternate;
+                image.AlternateText = Alternate;
 
-            i.ImageUrl = this.ResolveClientUrl(this.ImageUrl);
+            image.ImageUrl = this.ResolveClientUrl(this.ImageUrl);
 
             // The image modes write the img tag as the link content. The title modes drop the
             // image and write Title as plain link text.
@@ -91,17 +91,17 @@ namespace weldelin.Web.Controls
             {
                 default:
                 case PopupImageMode.ImageToImage:
-                    i.RenderControl(writer);
+                    image.RenderControl(writer);
                     break;
                 case PopupImageMode.ImageToPage:
-                    i.RenderControl(writer);
+                    image.RenderControl(writer);
                     break;
                 case PopupImageMode.TitleToImage:
-                    i.Dispose();
+                    image.Dispose();
                     writer.WriteLine(this.Title);
                     break;
                 case PopupImageMode.TitleToPage:
-                    i.Dispose();
+                    image.Dispose();
                     writer.WriteLine(this.Title);
                     break;
             }
