@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Text;
 using System.Web.UI;
